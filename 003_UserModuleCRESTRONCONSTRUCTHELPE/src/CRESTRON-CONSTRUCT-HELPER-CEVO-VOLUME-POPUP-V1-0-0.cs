@@ -183,7 +183,7 @@ return __obj__;
         // up to 50 characters, the same limit as the matching string inputs.
         _SPREVIOUSCEVOITEMCONTENT  = new CrestronString[ 11 ];
         for( uint i = 0; i < 11; i++ )
-            _SPREVIOUSCEVOITEMCONTENT [i] = new CrestronString( CrestronStringEncoding.eEncodingAscii, 50, this );
+            _SPREVIOUSCEVOITEMCONTENT [i] = new CrestronString( CrestronStringEncoding.eEncodingASCII, 50, this );
         
         
         SHOW_VOLUME_LEVEL = new DigitalInput( SHOW_VOLUME_LEVEL__DigitalInput__, this );
