@@ -1,11 +1,13 @@
+using System;
 using Crestron.Logos.SplusObjects;
 
-// Starts a module as the control processor does; the tests then drive it by join.
+// Starts a module as the control processor does; the tests then drive it by join. Each start gets
+// a new instance name, so no NVRAM is carried over, unless the test names the instance.
 static class Host
 {
-    public static T Start<T>(string instanceName = "Test") where T : SplusObject
+    public static SplusObject Start(Type part, string instanceName = null)
     {
-        T module = (T)System.Activator.CreateInstance(typeof(T), instanceName, "1", CrestronStringEncoding.eEncodingASCII);
+        var module = (SplusObject)Activator.CreateInstance(part, instanceName ?? Guid.NewGuid().ToString(), "1", CrestronStringEncoding.eEncodingASCII);
         module.LogosSplusInitialize();
         module.LogosSimplSharpInitialize();
         module.FunctionMain(null);
