@@ -25,7 +25,8 @@ static class Program
             return 1;
         }
         SplusObject module = Start(Parts[part - 1]);
-        List<(string Name, string Value)> before = PrintChanges(Blank(Outputs(module)), Outputs(module));
+        List<(string Name, string Value)> before = Outputs(module);
+        before = PrintChanges(Blank(before), before);
         string line;
         while ((line = Console.ReadLine()) != null)
         {

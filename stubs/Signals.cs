@@ -33,7 +33,7 @@ namespace Crestron.Logos.SplusObjects
         protected void Run(List<InputChangeHandlerWrapper> handlers)
         {
             SignalEventArgs args = new SignalEventArgs(join, baseJoin);
-            foreach (InputChangeHandlerWrapper handler in handlers.ToArray())
+            foreach (InputChangeHandlerWrapper handler in handlers)
                 handler.Run(args);
         }
     }
