@@ -45,6 +45,19 @@ public class BackgroundImageManagerTests
     }
 
     [Fact]
+    public void J7_ASelectionOfZeroOrAboveTwentyIsIgnoredAndNotStored()
+    {
+        string name = Guid.NewGuid().ToString();
+        var module = Manager(name);
+        module.A(0, 2);
+
+        module.A(0, 0);
+        module.A(0, 21);
+        Assert.Equal(new object[] { (ushort)2, "Hall", "hall.jpg" }, new object[] { module.AOut(0), module.SOut(1), module.SOut(2) });
+        Assert.Equal(2, Host.Start(typeof(BackgroundImages), name).AOut(0));
+    }
+
+    [Fact]
     public void J8_InitializeFlagsEntriesWithBothANameAndAUrlAndRepublishes()
     {
         var module = Manager();

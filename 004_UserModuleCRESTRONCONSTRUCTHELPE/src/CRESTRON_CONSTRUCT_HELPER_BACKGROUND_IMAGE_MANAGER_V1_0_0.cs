@@ -117,8 +117,13 @@ namespace UserModule_CRESTRON_CONSTRUCT_HELPER_BACKGROUND_IMAGE_MANAGER_V1_0_0
         SplusExecutionContext __context__ = SplusThreadStartCode(__eInfo__);
         
         __context__.SourceCodeLine = 191;
-        // The raw analog value is stored unchecked; the arrays are indexed 1 to 20, so a value of
-        // 0 or above 20 reaches the indexers below as is.
+        // The arrays are indexed 1 to 20, so a value of 0 or above 20 is ignored and the stored
+        // selection stays.
+        if (Functions.TestForTrue  ( (Functions.BoolToInt ( (SELECT_IMAGE  .UshortValue < 1) || (SELECT_IMAGE  .UshortValue > 20) ))  ) ) 
+            { 
+            return  this; 
+            } 
+        
         _SplusNVRAM._ISELECTEDIMAGE = (ushort) ( SELECT_IMAGE  .UshortValue ) ; 
         __context__.SourceCodeLine = 192;
         SELECTED_IMAGE_FB  .Value = (ushort) (_SplusNVRAM._ISELECTEDIMAGE); 
