@@ -42,6 +42,10 @@ public class PresentationRouterTests
         module.A(0, 2);
         Assert.Equal(3, module.AOut(0));
         Assert.Equal(12, module.AOut(2));
+
+        module.A(33, 30);
+        module.A(0, 30);
+        Assert.Equal(30, module.AOut(2));
     }
 
     [Fact]
@@ -56,12 +60,19 @@ public class PresentationRouterTests
         module.A(1, 3);
         Assert.Equal(12, module.AOut(4));
         Assert.Equal(0, module.AOut(2));
+
+        module.A(1, 30);
+        Assert.Equal(12, module.AOut(31));
+        module.A(33, 30);
+        module.A(0, 30);
+        module.A(1, 1);
+        Assert.Equal(30, module.AOut(2));
     }
 
     [Theory]
-    [InlineData(false, 0, 30)]
-    [InlineData(true, 1, 30)]
-    public void ASourceOrDestinationOf30OrMoreIsIgnored(bool advanced, uint join, ushort value)
+    [InlineData(false, 0, 31)]
+    [InlineData(true, 1, 31)]
+    public void ASourceOrDestinationAbove30IsIgnored(bool advanced, uint join, ushort value)
     {
         var module = Router(advanced);
         module.A(33, 30);
@@ -111,6 +122,11 @@ public class PresentationRouterTests
         Assert.Equal(11, module.AOut(1));
         module.A(2, 2);
         Assert.Equal(12, module.AOut(1));
+
+        module.A(0, 1);
+        module.A(1, 30);
+        module.A(2, 30);
+        Assert.Equal(11, module.AOut(1));
     }
 
     [Fact]
@@ -126,22 +142,22 @@ public class PresentationRouterTests
     }
 
     [Fact]
-    public void FeedbackThatMatchesNoSourceShowsNoneAndKeepsTheButton()
+    public void FeedbackThatMatchesNoSourceShowsNoneAndClearsTheButton()
     {
         var module = Router();
         module.A(64, 11);
 
         module.A(64, 99);
 
-        Assert.Equal(new object[] { "None", "fas fa-ban", (ushort)1 }, new object[] { module.SOut(32), module.SOut(62), module.DOut(0) });
+        Assert.Equal(new object[] { "None", "fas fa-ban", (ushort)0 }, new object[] { module.SOut(32), module.SOut(62), module.DOut(0) });
     }
 
     [Fact]
-    public void J15_ShowSourceControlsTakesTheTypeOfTheFeedbackSourceAndCloseClearsIt()
+    public void J15_ShowSourceControlsTakesTheTypeOfTheSourceOnTheFeedbackInputAndCloseClearsIt()
     {
         var module = Router();
         module.A(35, 5);
-        module.A(64, 2);
+        module.A(64, 12);
 
         module.D(33, 1);
         Assert.Equal(5, module.AOut(0));

@@ -140,10 +140,10 @@ object SELECTSOURCE_OnChange_1 ( Object __EventInfo__ )
     {
         SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         __context__.SourceCodeLine = 262;
-        // Any value of 30 or higher is ignored. A value of 0 still falls through to
+        // Any value above 30 is ignored. A value of 0 still falls through to
         // ROUTESIMPLESOURCE, which sends the input held at source index 0 to every enabled
         // destination.
-        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( SELECTSOURCE  .UshortValue < 30 ))  ) ) 
+        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( SELECTSOURCE  .UshortValue <= 30 ))  ) ) 
             { 
             __context__.SourceCodeLine = 265;
             // In advanced mode a source selection only records the choice. Routing waits until
@@ -185,6 +185,8 @@ object DESTSHOWSOURCECONTROLS_OnPush_2 ( Object __EventInfo__ )
         
         ushort LSWITCHERINPUT = 0;
         
+        ushort LSOURCE = 0;
+        
         
         __context__.SourceCodeLine = 283;
         LINDEX = (ushort) ( Functions.GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ;
@@ -192,13 +194,16 @@ object DESTSHOWSOURCECONTROLS_OnPush_2 ( Object __EventInfo__ )
         __context__.SourceCodeLine = 286;
         LSWITCHERINPUT = (ushort)(DESTSWITCHERINPUTFB[ LINDEX ] .UshortValue) ;
         
+        __context__.SourceCodeLine = 288;
+        // The switcher input is turned into the index of the first source on it; 0 means none,
+        // and the check LSOURCE > 0 keeps SOURCETYPE from being read at index 0.
+        LSOURCE = (ushort) ( GETSOURCEFROMSWITCHERINPUT(  __context__ , (ushort)( LSWITCHERINPUT )) ) ; 
+        
         __context__.SourceCodeLine = 289;
-        // A switcher input number is used directly as a source index here. This only matches when
-        // source N sits on switcher input N. A feedback value of 0 reads SOURCETYPE at index 0.
-        if ( Functions.TestForTrue  ( ( Functions.BoolToInt( SOURCETYPE[ LSWITCHERINPUT ] .UshortValue > 0 ))  ) ) 
+        if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( Functions.BoolToInt( LSOURCE > 0 ) ) && Functions.TestForTrue ( Functions.BoolToInt( SOURCETYPE[ LSOURCE ] .UshortValue > 0 ) ) ))  ) ) 
             { 
             __context__.SourceCodeLine = 291;
-            SHOWSOURCECONTROLSTYPE . Value = (ushort) ( SOURCETYPE[ LSWITCHERINPUT ] .UshortValue ) ; 
+            SHOWSOURCECONTROLSTYPE . Value = (ushort) ( SOURCETYPE[ LSOURCE ] .UshortValue ) ; 
             } 
         
         
@@ -218,14 +223,13 @@ object SELECTDEST_OnChange_3 ( Object __EventInfo__ )
     {
         SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         __context__.SourceCodeLine = 299;
-        // Only destinations 1 to 29 pass this check, so destination 30 can never be picked through
-        // SELECTDEST.
-        if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( Functions.BoolToInt( SELECTDEST  .UshortValue > 0 ) ) && Functions.TestForTrue ( Functions.BoolToInt( SELECTDEST  .UshortValue < 30 ) ) ))  ) ) 
+        // Only destinations 1 to 30 pass this check.
+        if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( Functions.BoolToInt( SELECTDEST  .UshortValue > 0 ) ) && Functions.TestForTrue ( Functions.BoolToInt( SELECTDEST  .UshortValue <= 30 ) ) ))  ) ) 
             { 
             __context__.SourceCodeLine = 304;
             // This reads SELECTSOURCE's current value, so whatever source was chosen before,
             // including 0, is routed to the newly chosen destination.
-            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( SELECTSOURCE  .UshortValue < 30 ))  ) ) 
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( SELECTSOURCE  .UshortValue <= 30 ))  ) ) 
                 { 
                 __context__.SourceCodeLine = 306;
                 ROUTESOURCE (  __context__ , (ushort)( SELECTSOURCE  .UshortValue ), (ushort)( SELECTDEST  .UshortValue )) ; 
@@ -363,7 +367,7 @@ object SELECTDESTSOURCEAUDIO_OnChange_4 ( Object __EventInfo__ )
         
         
         __context__.SourceCodeLine = 315;
-        if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( Functions.BoolToInt( SELECTDESTSOURCEAUDIO  .UshortValue > 0 ) ) && Functions.TestForTrue ( Functions.BoolToInt( SELECTDESTSOURCEAUDIO  .UshortValue < 30 ) ) ))  ) ) 
+        if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( Functions.BoolToInt( SELECTDESTSOURCEAUDIO  .UshortValue > 0 ) ) && Functions.TestForTrue ( Functions.BoolToInt( SELECTDESTSOURCEAUDIO  .UshortValue <= 30 ) ) ))  ) ) 
             { 
             __context__.SourceCodeLine = 318;
             // This reads the value the module last sent, not the switcher feedback. So it reflects
@@ -412,8 +416,8 @@ object DESTSWITCHERINPUTFB_OnChange_5 ( Object __EventInfo__ )
         __context__.SourceCodeLine = 338;
         LSOURCE = (ushort) ( GETSOURCEFROMSWITCHERINPUT(  __context__ , (ushort)( LINPUT )) ) ; 
         __context__.SourceCodeLine = 342;
-        // When feedback matches no source, the label and icon show a placeholder.
-        // ENSOURCEDESTCONTROLSBUTTON keeps its last value in this case.
+        // When feedback matches no source, the label and icon show a placeholder and
+        // ENSOURCEDESTCONTROLSBUTTON goes low.
         if ( Functions.TestForTrue  ( ( Functions.BoolToInt( LSOURCE > 0 ))  ) ) 
             { 
             __context__.SourceCodeLine = 345;
@@ -443,6 +447,8 @@ object DESTSWITCHERINPUTFB_OnChange_5 ( Object __EventInfo__ )
             DESTSOURCELABEL [ LINDEX]  .UpdateValue ( "None"  ) ; 
             __context__.SourceCodeLine = 362;
             DESTSOURCEICON [ LINDEX]  .UpdateValue ( "fas fa-ban"  ) ; 
+            __context__.SourceCodeLine = 363;
+            ENSOURCEDESTCONTROLSBUTTON [ LINDEX] . Value = (ushort) ( 0 ) ; 
             }
         
         
