@@ -40,5 +40,8 @@ public class NvxRouterTests
 
         module.S(50, "239.9.9.9");
         Assert.Equal(0, module.AOut(0));
+
+        module.S(51, "");
+        Assert.Equal(0, module.AOut(1));
     }
 }

@@ -91,9 +91,9 @@ namespace UserModule_CRESTRON_HELPER_NVX_ROUTER_V1_0_0
             for ( ELEMENTINC  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (ELEMENTINC  >= __FN_FORSTART_VAL__1) && (ELEMENTINC  <= __FN_FOREND_VAL__1) ) : ( (ELEMENTINC  <= __FN_FORSTART_VAL__1) && (ELEMENTINC  >= __FN_FOREND_VAL__1) ) ; ELEMENTINC  += (ushort)__FN_FORSTEP_VAL__1) 
                 { 
                 __context__.SourceCodeLine = 162;
-                // An encoder whose address is still empty will match a decoder whose stream is
-                // empty, so an unrouted decoder can report that encoder's number rather than 0.
-                if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( NVX_ENCODER_MULTICASTADDRESS_FB [ ELEMENTINC ] == SNVXDECODERSTREAMFB ) ))  ) 
+                // An empty stream matches no encoder, so an unrouted decoder reports 0 even while
+                // some encoder's address is still empty.
+                if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.Length( SNVXDECODERSTREAMFB ) ) && NVX_ENCODER_MULTICASTADDRESS_FB [ ELEMENTINC ] == SNVXDECODERSTREAMFB ) ))  ) 
                     { 
                     __context__.SourceCodeLine = 164;
                     FOUNDINDEX = (ushort) ( ELEMENTINC ) ; 
