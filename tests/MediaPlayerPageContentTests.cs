@@ -57,11 +57,12 @@ public class MediaPlayerPageContentTests
     }
 
     [Fact]
-    public void ALabelIsCutAt50Characters()
+    public void ALabelHoldsItsPrefixAndTheWholeInputOf50Characters()
     {
-        var module = Player(new string('x', 60), "Band", "Record");
+        var module = Player(new string('x', 60), new string('y', 50), "Record");
         module.D(0, 1);
 
-        Assert.Equal("Title: " + new string('x', 43), module.SOut(0));
+        Assert.Equal("Title: " + new string('x', 50), module.SOut(0));
+        Assert.Equal("Artist: " + new string('y', 50), module.SOut(1));
     }
 }

@@ -60,13 +60,14 @@ namespace UserModule_CRESTRON_CONSTRUCT_HELPER_CEVO_MEDIA_PLAYER_PAGE_CONTENT_V1
         SplusNVRAM _SplusNVRAM;
         /// <summary>
         /// Builds one button label from the current input value. ICONTENTTYPE 0 is title, 1 is
-        /// artist and 2 is album. Any other value matches no case and returns the newly created
-        /// 50-character ASCII string with no value written to it. Genre has no case here.
+        /// artist and 2 is album. The 58-character buffer holds the longest prefix, "Artist: ", and
+        /// a full 50-character input. Any other value matches no case and returns the newly created
+        /// ASCII string with no value written to it. Genre has no case here.
         /// </summary>
         private CrestronString CREATECONTENT ( SplusExecutionContext __context__, ushort ICONTENTTYPE )
             {
             CrestronString LSXRETURN; 
-            LSXRETURN  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 50, this );
+            LSXRETURN  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 58, this );
             
             
             __context__.SourceCodeLine = 148;
