@@ -21,7 +21,7 @@ static class Program
     {
         if (args.Length != 1 || !int.TryParse(args[0], out int part) || part < 1 || part > Parts.Length)
         {
-            Console.Error.WriteLine("usage: dotnet run --project example -- N   (N = 1 to 6, the number of the part's folder)");
+            Console.Error.WriteLine("usage: dotnet run --project example -- N   (N = 1 to 6, the number of the part)");
             return 1;
         }
         SplusObject module = Start(Parts[part - 1]);
