@@ -31,11 +31,6 @@ namespace UserModule_CRESTRON_CONSTRUCT_HELPER_PRESENTATION_ROUTER_V1_0_0
         /// </summary>
         private const uint DESTSHOWSOURCECONTROLS__DigitalInput__ = 33;
         private const uint ENSOURCEDESTCONTROLSBUTTON__DigitalOutput__ = 0;
-        /// <summary>
-        /// This value is 30, and it also serves as the size of every array and the upper bound of
-        /// every loop in this module. Changing it resizes all arrays and moves the digital outputs
-        /// together.
-        /// </summary>
         private const uint DESTSOURCEAUDIOACTIVE__DigitalOutput__ = 30;
         AnalogInput SELECTSOURCE;
         AnalogInput SELECTDEST;
@@ -258,7 +253,7 @@ ushort GETSOURCEFROMSWITCHERINPUT (  SplusExecutionContext __context__, ushort I
         ushort __FN_FORSTART_VAL__1 = (ushort) ( 1 ) ;
         // The scan runs from 1 to 30, which matches the size of SOURCESWITCHERINPUT. Index 0 is
         // never tested, because InOutArray is filled starting at element 1.
-        ushort __FN_FOREND_VAL__1 = (ushort)DESTSOURCEAUDIOACTIVE__DigitalOutput__;
+        ushort __FN_FOREND_VAL__1 = (ushort)30;
         int __FN_FORSTEP_VAL__1 = (int)1;
         for ( LINPUTINDEX  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (LINPUTINDEX  >= __FN_FORSTART_VAL__1) && (LINPUTINDEX  <= __FN_FOREND_VAL__1) ) : ( (LINPUTINDEX  <= __FN_FORSTART_VAL__1) && (LINPUTINDEX  >= __FN_FOREND_VAL__1) ) ; LINPUTINDEX  += (ushort)__FN_FORSTEP_VAL__1) 
             { 
@@ -295,7 +290,7 @@ void ROUTESIMPLESOURCE (  SplusExecutionContext __context__, ushort ISOURCE )
         // This loop visits every destination from 1 to 30. Only destinations whose
         // ENDESTONSIMPLESOURCE is high get routed, so if none are enabled a simple-mode selection
         // changes nothing.
-        ushort __FN_FOREND_VAL__1 = (ushort)DESTSOURCEAUDIOACTIVE__DigitalOutput__;
+        ushort __FN_FOREND_VAL__1 = (ushort)30;
         int __FN_FORSTEP_VAL__1 = (int)1;
         for ( LINDEX  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (LINDEX  >= __FN_FORSTART_VAL__1) && (LINDEX  <= __FN_FOREND_VAL__1) ) : ( (LINDEX  <= __FN_FORSTART_VAL__1) && (LINDEX  >= __FN_FOREND_VAL__1) ) ; LINDEX  += (ushort)__FN_FORSTEP_VAL__1) 
             { 
@@ -328,7 +323,7 @@ void SETDESTACTIVEAUDIOSOURCEICON (  SplusExecutionContext __context__ )
         { 
         __context__.SourceCodeLine = 221;
         ushort __FN_FORSTART_VAL__1 = (ushort) ( 1 ) ;
-        ushort __FN_FOREND_VAL__1 = (ushort)DESTSOURCEAUDIOACTIVE__DigitalOutput__;
+        ushort __FN_FOREND_VAL__1 = (ushort)30;
         int __FN_FORSTEP_VAL__1 = (int)1;
         for ( LINPUTINDEX  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (LINPUTINDEX  >= __FN_FORSTART_VAL__1) && (LINPUTINDEX  <= __FN_FOREND_VAL__1) ) : ( (LINPUTINDEX  <= __FN_FORSTART_VAL__1) && (LINPUTINDEX  >= __FN_FOREND_VAL__1) ) ; LINPUTINDEX  += (ushort)__FN_FORSTEP_VAL__1) 
             { 
@@ -492,10 +487,10 @@ public override void LogosSplusInitialize()
     AUDIOFOLLOWSLASTVIDEOROUTE = new Crestron.Logos.SplusObjects.DigitalInput( AUDIOFOLLOWSLASTVIDEOROUTE__DigitalInput__, this );
     m_DigitalInputList.Add( AUDIOFOLLOWSLASTVIDEOROUTE__DigitalInput__, AUDIOFOLLOWSLASTVIDEOROUTE );
     
-    // Every array is sized by DESTSOURCEAUDIOACTIVE__DigitalOutput__, which is 30, and filled
-    // starting at element 1. The join number for element N is the offset constant plus N-1.
-    ENDESTONSIMPLESOURCE = new Crestron.Logos.SplusObjects.InOutArray<DigitalInput>( DESTSOURCEAUDIOACTIVE__DigitalOutput__, this );
-    for( uint i = 0; i < DESTSOURCEAUDIOACTIVE__DigitalOutput__; i++ )
+    // Every array holds 30 elements, filled starting at element 1. The join number for element N
+    // is the offset constant plus N-1.
+    ENDESTONSIMPLESOURCE = new Crestron.Logos.SplusObjects.InOutArray<DigitalInput>( 30, this );
+    for( uint i = 0; i < 30; i++ )
         {
         // The second argument is the array's base join. The framework uses it so that
         // GetLastModifiedArrayIndex can report the element's 1-based position.
@@ -503,25 +498,25 @@ public override void LogosSplusInitialize()
         m_DigitalInputList.Add( ENDESTONSIMPLESOURCE__DigitalInput__ + i, ENDESTONSIMPLESOURCE[i+1] );
         }
     
-    DESTSHOWSOURCECONTROLS = new Crestron.Logos.SplusObjects.InOutArray<DigitalInput>( DESTSOURCEAUDIOACTIVE__DigitalOutput__, this );
-    for( uint i = 0; i < DESTSOURCEAUDIOACTIVE__DigitalOutput__; i++ )
+    DESTSHOWSOURCECONTROLS = new Crestron.Logos.SplusObjects.InOutArray<DigitalInput>( 30, this );
+    for( uint i = 0; i < 30; i++ )
         {
         DESTSHOWSOURCECONTROLS[i+1] = new Crestron.Logos.SplusObjects.DigitalInput( DESTSHOWSOURCECONTROLS__DigitalInput__ + i, DESTSHOWSOURCECONTROLS__DigitalInput__, this );
         m_DigitalInputList.Add( DESTSHOWSOURCECONTROLS__DigitalInput__ + i, DESTSHOWSOURCECONTROLS[i+1] );
         }
     
-    ENSOURCEDESTCONTROLSBUTTON = new Crestron.Logos.SplusObjects.InOutArray<DigitalOutput>( DESTSOURCEAUDIOACTIVE__DigitalOutput__, this );
-    for( uint i = 0; i < DESTSOURCEAUDIOACTIVE__DigitalOutput__; i++ )
+    ENSOURCEDESTCONTROLSBUTTON = new Crestron.Logos.SplusObjects.InOutArray<DigitalOutput>( 30, this );
+    for( uint i = 0; i < 30; i++ )
         {
         ENSOURCEDESTCONTROLSBUTTON[i+1] = new Crestron.Logos.SplusObjects.DigitalOutput( ENSOURCEDESTCONTROLSBUTTON__DigitalOutput__ + i, this );
         m_DigitalOutputList.Add( ENSOURCEDESTCONTROLSBUTTON__DigitalOutput__ + i, ENSOURCEDESTCONTROLSBUTTON[i+1] );
         }
     
-    DESTSOURCEAUDIOACTIVE = new Crestron.Logos.SplusObjects.InOutArray<DigitalOutput>( DESTSOURCEAUDIOACTIVE__DigitalOutput__, this );
-    for( uint i = 0; i < DESTSOURCEAUDIOACTIVE__DigitalOutput__; i++ )
+    DESTSOURCEAUDIOACTIVE = new Crestron.Logos.SplusObjects.InOutArray<DigitalOutput>( 30, this );
+    for( uint i = 0; i < 30; i++ )
         {
-        // Here the size constant also acts as the output offset, so DESTSOURCEAUDIOACTIVE takes
-        // digital outputs 30 to 59, right after ENSOURCEDESTCONTROLSBUTTON's 0 to 29.
+        // DESTSOURCEAUDIOACTIVE takes digital outputs 30 to 59, right after
+        // ENSOURCEDESTCONTROLSBUTTON's 0 to 29.
         DESTSOURCEAUDIOACTIVE[i+1] = new Crestron.Logos.SplusObjects.DigitalOutput( DESTSOURCEAUDIOACTIVE__DigitalOutput__ + i, this );
         m_DigitalOutputList.Add( DESTSOURCEAUDIOACTIVE__DigitalOutput__ + i, DESTSOURCEAUDIOACTIVE[i+1] );
         }
@@ -538,37 +533,37 @@ public override void LogosSplusInitialize()
     SWITCHERACTIVEAUDIOSOURCE_FB = new Crestron.Logos.SplusObjects.AnalogInput( SWITCHERACTIVEAUDIOSOURCE_FB__AnalogSerialInput__, this );
     m_AnalogInputList.Add( SWITCHERACTIVEAUDIOSOURCE_FB__AnalogSerialInput__, SWITCHERACTIVEAUDIOSOURCE_FB );
     
-    SOURCESWITCHERINPUT = new Crestron.Logos.SplusObjects.InOutArray<AnalogInput>( DESTSOURCEAUDIOACTIVE__DigitalOutput__, this );
-    for( uint i = 0; i < DESTSOURCEAUDIOACTIVE__DigitalOutput__; i++ )
+    SOURCESWITCHERINPUT = new Crestron.Logos.SplusObjects.InOutArray<AnalogInput>( 30, this );
+    for( uint i = 0; i < 30; i++ )
         {
         SOURCESWITCHERINPUT[i+1] = new Crestron.Logos.SplusObjects.AnalogInput( SOURCESWITCHERINPUT__AnalogSerialInput__ + i, SOURCESWITCHERINPUT__AnalogSerialInput__, this );
         m_AnalogInputList.Add( SOURCESWITCHERINPUT__AnalogSerialInput__ + i, SOURCESWITCHERINPUT[i+1] );
         }
     
-    SOURCETYPE = new Crestron.Logos.SplusObjects.InOutArray<AnalogInput>( DESTSOURCEAUDIOACTIVE__DigitalOutput__, this );
-    for( uint i = 0; i < DESTSOURCEAUDIOACTIVE__DigitalOutput__; i++ )
+    SOURCETYPE = new Crestron.Logos.SplusObjects.InOutArray<AnalogInput>( 30, this );
+    for( uint i = 0; i < 30; i++ )
         {
         SOURCETYPE[i+1] = new Crestron.Logos.SplusObjects.AnalogInput( SOURCETYPE__AnalogSerialInput__ + i, SOURCETYPE__AnalogSerialInput__, this );
         m_AnalogInputList.Add( SOURCETYPE__AnalogSerialInput__ + i, SOURCETYPE[i+1] );
         }
     
-    DESTSWITCHERINPUTFB = new Crestron.Logos.SplusObjects.InOutArray<AnalogInput>( DESTSOURCEAUDIOACTIVE__DigitalOutput__, this );
-    for( uint i = 0; i < DESTSOURCEAUDIOACTIVE__DigitalOutput__; i++ )
+    DESTSWITCHERINPUTFB = new Crestron.Logos.SplusObjects.InOutArray<AnalogInput>( 30, this );
+    for( uint i = 0; i < 30; i++ )
         {
         DESTSWITCHERINPUTFB[i+1] = new Crestron.Logos.SplusObjects.AnalogInput( DESTSWITCHERINPUTFB__AnalogSerialInput__ + i, DESTSWITCHERINPUTFB__AnalogSerialInput__, this );
         m_AnalogInputList.Add( DESTSWITCHERINPUTFB__AnalogSerialInput__ + i, DESTSWITCHERINPUTFB[i+1] );
         }
     
-    SOURCELABEL = new Crestron.Logos.SplusObjects.InOutArray<StringInput>( DESTSOURCEAUDIOACTIVE__DigitalOutput__, this );
-    for( uint i = 0; i < DESTSOURCEAUDIOACTIVE__DigitalOutput__; i++ )
+    SOURCELABEL = new Crestron.Logos.SplusObjects.InOutArray<StringInput>( 30, this );
+    for( uint i = 0; i < 30; i++ )
         {
         // Incoming labels and icon names hold at most 50 characters.
         SOURCELABEL[i+1] = new Crestron.Logos.SplusObjects.StringInput( SOURCELABEL__AnalogSerialInput__ + i, SOURCELABEL__AnalogSerialInput__, 50, this );
         m_StringInputList.Add( SOURCELABEL__AnalogSerialInput__ + i, SOURCELABEL[i+1] );
         }
     
-    SOURCEICON = new Crestron.Logos.SplusObjects.InOutArray<StringInput>( DESTSOURCEAUDIOACTIVE__DigitalOutput__, this );
-    for( uint i = 0; i < DESTSOURCEAUDIOACTIVE__DigitalOutput__; i++ )
+    SOURCEICON = new Crestron.Logos.SplusObjects.InOutArray<StringInput>( 30, this );
+    for( uint i = 0; i < 30; i++ )
         {
         SOURCEICON[i+1] = new Crestron.Logos.SplusObjects.StringInput( SOURCEICON__AnalogSerialInput__ + i, SOURCEICON__AnalogSerialInput__, 50, this );
         m_StringInputList.Add( SOURCEICON__AnalogSerialInput__ + i, SOURCEICON[i+1] );
@@ -580,22 +575,22 @@ public override void LogosSplusInitialize()
     SWITCHERACTIVEAUDIOSOURCE = new Crestron.Logos.SplusObjects.AnalogOutput( SWITCHERACTIVEAUDIOSOURCE__AnalogSerialOutput__, this );
     m_AnalogOutputList.Add( SWITCHERACTIVEAUDIOSOURCE__AnalogSerialOutput__, SWITCHERACTIVEAUDIOSOURCE );
     
-    DESTSWITCHERINPUT = new Crestron.Logos.SplusObjects.InOutArray<AnalogOutput>( DESTSOURCEAUDIOACTIVE__DigitalOutput__, this );
-    for( uint i = 0; i < DESTSOURCEAUDIOACTIVE__DigitalOutput__; i++ )
+    DESTSWITCHERINPUT = new Crestron.Logos.SplusObjects.InOutArray<AnalogOutput>( 30, this );
+    for( uint i = 0; i < 30; i++ )
         {
         DESTSWITCHERINPUT[i+1] = new Crestron.Logos.SplusObjects.AnalogOutput( DESTSWITCHERINPUT__AnalogSerialOutput__ + i, this );
         m_AnalogOutputList.Add( DESTSWITCHERINPUT__AnalogSerialOutput__ + i, DESTSWITCHERINPUT[i+1] );
         }
     
-    DESTSOURCELABEL = new Crestron.Logos.SplusObjects.InOutArray<StringOutput>( DESTSOURCEAUDIOACTIVE__DigitalOutput__, this );
-    for( uint i = 0; i < DESTSOURCEAUDIOACTIVE__DigitalOutput__; i++ )
+    DESTSOURCELABEL = new Crestron.Logos.SplusObjects.InOutArray<StringOutput>( 30, this );
+    for( uint i = 0; i < 30; i++ )
         {
         DESTSOURCELABEL[i+1] = new Crestron.Logos.SplusObjects.StringOutput( DESTSOURCELABEL__AnalogSerialOutput__ + i, this );
         m_StringOutputList.Add( DESTSOURCELABEL__AnalogSerialOutput__ + i, DESTSOURCELABEL[i+1] );
         }
     
-    DESTSOURCEICON = new Crestron.Logos.SplusObjects.InOutArray<StringOutput>( DESTSOURCEAUDIOACTIVE__DigitalOutput__, this );
-    for( uint i = 0; i < DESTSOURCEAUDIOACTIVE__DigitalOutput__; i++ )
+    DESTSOURCEICON = new Crestron.Logos.SplusObjects.InOutArray<StringOutput>( 30, this );
+    for( uint i = 0; i < 30; i++ )
         {
         DESTSOURCEICON[i+1] = new Crestron.Logos.SplusObjects.StringOutput( DESTSOURCEICON__AnalogSerialOutput__ + i, this );
         m_StringOutputList.Add( DESTSOURCEICON__AnalogSerialOutput__ + i, DESTSOURCEICON[i+1] );
@@ -604,12 +599,12 @@ public override void LogosSplusInitialize()
     
     CLOSESOURCECONTROLS.OnDigitalPush.Add( new Crestron.Logos.SplusObjects.InputChangeHandlerWrapper( CLOSESOURCECONTROLS_OnPush_0, false ) );
     SELECTSOURCE.OnAnalogChange.Add( new InputChangeHandlerWrapper( SELECTSOURCE_OnChange_1, false ) );
-    for( uint i = 0; i < DESTSOURCEAUDIOACTIVE__DigitalOutput__; i++ )
+    for( uint i = 0; i < 30; i++ )
         DESTSHOWSOURCECONTROLS[i+1].OnDigitalPush.Add( new Crestron.Logos.SplusObjects.InputChangeHandlerWrapper( DESTSHOWSOURCECONTROLS_OnPush_2, false ) );
         
     SELECTDEST.OnAnalogChange.Add( new InputChangeHandlerWrapper( SELECTDEST_OnChange_3, false ) );
     SELECTDESTSOURCEAUDIO.OnAnalogChange.Add( new InputChangeHandlerWrapper( SELECTDESTSOURCEAUDIO_OnChange_4, false ) );
-    for( uint i = 0; i < DESTSOURCEAUDIOACTIVE__DigitalOutput__; i++ )
+    for( uint i = 0; i < 30; i++ )
         DESTSWITCHERINPUTFB[i+1].OnAnalogChange.Add( new Crestron.Logos.SplusObjects.InputChangeHandlerWrapper( DESTSWITCHERINPUTFB_OnChange_5, false ) );
         
     SWITCHERACTIVEAUDIOSOURCE_FB.OnAnalogChange.Add( new InputChangeHandlerWrapper( SWITCHERACTIVEAUDIOSOURCE_FB_OnChange_6, false ) );
