@@ -1,7 +1,6 @@
 // A plain stand-in for the control processor's S+ runtime, which can't be had here: its thread
 // primitives, backed by System.Threading, and its start-up parameters.
 using System.Threading;
-using Crestron.Logos.SplusObjects;
 
 namespace Crestron.SimplSharp
 {

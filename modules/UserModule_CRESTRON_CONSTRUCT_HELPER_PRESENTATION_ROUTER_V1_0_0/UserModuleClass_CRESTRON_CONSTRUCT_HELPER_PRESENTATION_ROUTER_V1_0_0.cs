@@ -637,7 +637,7 @@ public class SplusNVRAM : SplusStructureBase
     public SplusNVRAM( SplusObject __caller__ ) : base( __caller__ ) {}
     
     
-};
+}
 
 public class __CEvent__ : CEvent
     {

@@ -259,16 +259,16 @@ public class __CEvent__ : CEvent
 {
     public __CEvent__() {}
     public void Close() { base.Close(); }
-    public int Reset() { return base.Reset() == true ? 1 : 0; } 
-    public int Set() { return base.Set() == true ? 1 : 0; }
-    public int Wait( int timeOutInMs ) { return base.Wait( timeOutInMs ) == true ? 1 : 0; }
+    public int Reset() { return base.Reset() ? 1 : 0; } 
+    public int Set() { return base.Set() ? 1 : 0; }
+    public int Wait( int timeOutInMs ) { return base.Wait( timeOutInMs ) ? 1 : 0; }
 }
 public class __CMutex__ : CMutex
 {
     public __CMutex__() {}
     public void Close() { base.Close(); }
     public void ReleaseMutex() { base.ReleaseMutex(); }
-    public int WaitForMutex()  { return base.WaitForMutex() == true ? 1 : 0; }
+    public int WaitForMutex()  { return base.WaitForMutex() ? 1 : 0; }
 }
 }
 }
